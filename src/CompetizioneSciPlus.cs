@@ -1,0 +1,353 @@
+namespace SDKComDALNERIA
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Globalization;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// COM clients bind to the fixed GUID, ProgId and DispIds, so changing any of them breaks
+    /// clients that are already registered.
+    /// </summary>
+    [ComVisible(true), Guid("7884998B-0504-4CBE-9FF9-6BBAA9776190"), ClassInterface(ClassInterfaceType.None), ProgId("SDKComDALNERIA.CompetizioneSciPlus")]
+    public class CompetizioneSciPlus : ICompetizioneSciPlus, IComparable
+    {
+        /// <summary>
+        /// Orders competitions by race date and then by Codex, which is how a list of them sorts.
+        /// </summary>
+        public int CompareTo(object obj)
+        {
+            // Any object that is not a CompetizioneSciPlus, including null, falls through to the
+            // ArgumentException at the end.
+            CompetizioneSciPlus competizione = obj as CompetizioneSciPlus;
+            if (competizione != null)
+            {
+                // DataGara must be exactly dd/MM/yyyy. A null or differently formatted date on
+                // either side throws instead of sorting.
+                DateTime date = DateTime.ParseExact(this.DataGara, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                DateTime time2 = DateTime.ParseExact(competizione.DataGara, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                int num = date.CompareTo(time2);
+                if (num == 0)
+                {
+                    // A null Codex is compared as an empty string, so it sorts before any
+                    // non-empty code on the same date.
+                    string str = "";
+                    string str2 = "";
+                    if (this.Codex != null)
+                    {
+                        str = this.Codex;
+                    }
+                    if (competizione.Codex != null)
+                    {
+                        str2 = competizione.Codex;
+                    }
+                    // String.CompareTo compares by the current culture, so the order among codes
+                    // can vary with the thread culture.
+                    num = str.CompareTo(str2);
+                }
+                return num;
+            }
+            throw new ArgumentException("Object is not a Competizione");
+        }
+
+        [DispId(0x11)]
+        public int MID { get; set; }
+
+        [DispId(0x12)]
+        public int ScheduleID { get; set; }
+
+        [DispId(0x13)]
+        public string Stagione { get; set; }
+
+        [DispId(20)]
+        public string Livello { get; set; }
+
+        [DispId(0x15)]
+        public string Settore { get; set; }
+
+        [DispId(0x16)]
+        public string Impianto { get; set; }
+
+        [DispId(0x17)]
+        public string ImpiantoNome { get; set; }
+
+        [DispId(0x18)]
+        public string Nazione { get; set; }
+
+        [DispId(0x19)]
+        public string Provincia { get; set; }
+
+        [DispId(0x1a)]
+        public string Comune { get; set; }
+
+        [DispId(0x1b)]
+        public string Località { get; set; }
+
+        [DispId(0x1c)]
+        public string Formato { get; set; }
+
+        [DispId(0x1d)]
+        public string FormatoDesc { get; set; }
+
+        [DispId(30)]
+        public string NomeCompetizione { get; set; }
+
+        [DispId(0x1f)]
+        public int Numero { get; set; }
+
+        [DispId(0x20)]
+        public string DataGara { get; set; }
+
+        [DispId(0x21)]
+        public string Codex { get; set; }
+
+        [DispId(0x22)]
+        public string CalendarNumber { get; set; }
+
+        [DispId(0x23)]
+        public int GSG { get; set; }
+
+        [DispId(0x24)]
+        public string Evento { get; set; }
+
+        [DispId(0x25)]
+        public string InformazioniGara { get; set; }
+
+        [DispId(0x26)]
+        public string TipoTurno { get; set; }
+
+        [DispId(0x27)]
+        public string TipoIscrizione { get; set; }
+
+        [DispId(40)]
+        public string Note { get; set; }
+
+        [DispId(0x29)]
+        public string Cod_Org_1 { get; set; }
+
+        [DispId(0x2a)]
+        public string Den_Org_1 { get; set; }
+
+        [DispId(0x2b)]
+        public string Cr_Org_1 { get; set; }
+
+        [DispId(0x2c)]
+        public string Cod_Org_2 { get; set; }
+
+        [DispId(0x2d)]
+        public string Den_Org_2 { get; set; }
+
+        [DispId(0x2e)]
+        public string Cr_Org_2 { get; set; }
+
+        [DispId(0x2f)]
+        public string Cod_Org_3 { get; set; }
+
+        [DispId(0x30)]
+        public string Den_Org_3 { get; set; }
+
+        [DispId(0x31)]
+        public string Cr_Org_3 { get; set; }
+
+        [DispId(50)]
+        public string Cod_Org_4 { get; set; }
+
+        [DispId(0x33)]
+        public string Den_Org_4 { get; set; }
+
+        [DispId(0x34)]
+        public string Cr_Org_4 { get; set; }
+
+        [DispId(0x35)]
+        public string Cod_Org_5 { get; set; }
+
+        [DispId(0x36)]
+        public string Den_Org_5 { get; set; }
+
+        [DispId(0x37)]
+        public string Cr_Org_5 { get; set; }
+
+        [DispId(0x38)]
+        public int IDStagione { get; set; }
+
+        [DispId(0x39)]
+        public int IDGara { get; set; }
+
+        [DispId(0x3a)]
+        public int Progressivo { get; set; }
+
+        [DispId(0xa7)]
+        public int validoPuntiDalneria { get; set; }
+
+        [DispId(0xa8)]
+        public int validoPerGraduatoria { get; set; }
+
+        [DispId(0xa9)]
+        public int validoPerOrganizzatore { get; set; }
+
+        [DispId(170)]
+        public int assegnaTitoli { get; set; }
+
+        [DispId(0xab)]
+        public int NumeroLista { get; set; }
+
+        /// <summary>
+        /// The three Count properties and the Get methods read the lists directly, so they throw if
+        /// a list was never assigned.
+        /// </summary>
+        [DispId(0x3b)]
+        public int CategorieSqCount
+        {
+            get
+            {
+                return this.ListaCategorieSq.Count;
+            }
+        }
+
+        [DispId(60)]
+        public int CategorieCount
+        {
+            get
+            {
+                return this.ListaCategorie.Count;
+            }
+        }
+
+        [DispId(0x3d)]
+        public int IscrittiCount
+        {
+            get
+            {
+                return this.ListaIscritti.Count;
+            }
+        }
+
+        public List<CategoriaSqSciPlus> ListaCategorieSq { get; set; }
+
+        public List<CategoriaSciPlus> ListaCategorie { get; set; }
+
+        public List<IscrittoSciPlus> ListaIscritti { get; set; }
+
+        [DispId(0x3e)]
+        public CategoriaSciPlus GetCategoria(int Index)
+        {
+            // An index outside 0..Count-1 returns null rather than throwing, so COM callers must
+            // check for null.
+            if ((Index > -1) && (Index < this.ListaCategorie.Count))
+            {
+                return this.ListaCategorie[Index];
+            }
+            return null;
+        }
+
+        [DispId(0x3f)]
+        public CategoriaSqSciPlus GetCategoriaSq(int Index)
+        {
+            if ((Index > -1) && (Index < this.ListaCategorieSq.Count))
+            {
+                return this.ListaCategorieSq[Index];
+            }
+            return null;
+        }
+
+        [DispId(0x40)]
+        public IscrittoSciPlus GetIscritto(int Index)
+        {
+            if ((Index > -1) && (Index < this.ListaIscritti.Count))
+            {
+                return this.ListaIscritti[Index];
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Builds one delimited line for the event. The field order is the output format, so
+        /// readers of this text depend on it.
+        /// </summary>
+        [DispId(0x70)]
+        public string AsString(string Separator)
+        {
+            string str = "";
+            // Team categories are joined with "|" and individual categories with " / ". These are
+            // inner separators that sit inside one field, for example "A|B" and "Giovani /
+            // Senior".
+            for (int i = 0; i < this.ListaCategorieSq.Count; i++)
+            {
+                if (str != "")
+                {
+                    str = str + "|";
+                }
+                str = str + this.ListaCategorieSq[i].categoriaSq;
+            }
+            string str2 = "";
+            for (int j = 0; j < this.ListaCategorie.Count; j++)
+            {
+                if (str2 != "")
+                {
+                    str2 = str2 + " / ";
+                }
+                str2 = str2 + this.ListaCategorie[j].categoria;
+            }
+            // The date field gets " 00:00" appended, for example "05/01/2024 00:00". Integer
+            // fields skip Static.GetValue and are written with ToString.
+            string str3 = this.MID.ToString() + Separator + this.ScheduleID.ToString() + Separator + Static.GetValue(Separator, this.Stagione) + Separator + Static.GetValue(Separator, this.Livello) + Separator + Static.GetValue(Separator, this.Settore) + Separator + Static.GetValue(Separator, this.Impianto) + Separator + Static.GetValue(Separator, this.ImpiantoNome) + Separator + Static.GetValue(Separator, this.Nazione) + Separator + Static.GetValue(Separator, this.Provincia) + Separator + Static.GetValue(Separator, this.Comune) + Separator + Static.GetValue(Separator, this.Località) + Separator + Static.GetValue(Separator, this.Formato) + Separator + Static.GetValue(Separator, this.FormatoDesc) + Separator + Static.GetValue(Separator, this.NomeCompetizione) + Separator + this.Numero.ToString() + Separator + Static.GetValue(Separator, this.DataGara) + " 00:00" + Separator + Static.GetValue(Separator, this.Codex) + Separator + Static.GetValue(Separator, this.CalendarNumber) + Separator + this.GSG.ToString() + Separator + Static.GetValue(Separator, this.Evento) + Separator + Static.GetValue(Separator, this.InformazioniGara) + Separator + Static.GetValue(Separator, this.TipoTurno) + Separator + str + Separator + str2 + Separator + Static.GetValue(Separator, this.TipoIscrizione) + Separator + Static.GetValue(Separator, this.Note) + Separator + Static.GetValue(Separator, this.Cod_Org_1) + Separator + Static.GetValue(Separator, this.Den_Org_1) + Separator + Static.GetValue(Separator, this.Cr_Org_1);
+            // Organisers 2 to 5 are added only when their Cod_Org is non-null, so the number of
+            // fields varies. Each present organiser adds three fields, which shifts the position
+            // of the trailing IDGara, Progressivo and IDStagione.
+            if (this.Cod_Org_2 != null)
+            {
+                str3 = str3 + Separator + Static.GetValue(Separator, this.Cod_Org_2) + Separator + Static.GetValue(Separator, this.Den_Org_2) + Separator + Static.GetValue(Separator, this.Cr_Org_2);
+            }
+            if (this.Cod_Org_3 != null)
+            {
+                str3 = str3 + Separator + Static.GetValue(Separator, this.Cod_Org_3) + Separator + Static.GetValue(Separator, this.Den_Org_3) + Separator + Static.GetValue(Separator, this.Cr_Org_3);
+            }
+            if (this.Cod_Org_4 != null)
+            {
+                str3 = str3 + Separator + Static.GetValue(Separator, this.Cod_Org_4) + Separator + Static.GetValue(Separator, this.Den_Org_4) + Separator + Static.GetValue(Separator, this.Cr_Org_4);
+            }
+            if (this.Cod_Org_5 != null)
+            {
+                str3 = str3 + Separator + Static.GetValue(Separator, this.Cod_Org_5) + Separator + Static.GetValue(Separator, this.Den_Org_5) + Separator + Static.GetValue(Separator, this.Cr_Org_5);
+            }
+            return ((((str3 + Separator + this.IDGara.ToString()) + Separator + this.Progressivo.ToString()) + Separator + this.IDStagione.ToString()));
+        }
+
+        /// <summary>
+        /// Returns one line per registered athlete. Each line is an event prefix followed by the
+        /// athlete's fields. An empty ListaIscritti gives an empty list.
+        /// </summary>
+        public List<string> IscrittiAsString(string Separator)
+        {
+            string str = "";
+            for (int i = 0; i < this.ListaCategorieSq.Count; i++)
+            {
+                if (str != "")
+                {
+                    str = str + "|";
+                }
+                str = str + this.ListaCategorieSq[i].categoriaSq;
+            }
+            string str2 = "";
+            for (int j = 0; j < this.ListaCategorie.Count; j++)
+            {
+                if (str2 != "")
+                {
+                    str2 = str2 + " / ";
+                }
+                str2 = str2 + this.ListaCategorie[j].categoria;
+            }
+            List<string> list = new List<string>();
+            // The prefix ends with a Separator, so the athlete fields that follow start right
+            // after it.
+            string str3 = this.MID.ToString() + Separator + this.ScheduleID.ToString() + Separator + Static.GetValue(Separator, this.Stagione) + Separator + Static.GetValue(Separator, this.DataGara) + " 00:00" + Separator + Static.GetValue(Separator, this.Settore) + Separator + Static.GetValue(Separator, this.Formato) + Separator + str + Separator + str2 + Separator + Static.GetValue(Separator, this.Evento) + Separator + Static.GetValue(Separator, this.TipoIscrizione) + Separator + Static.GetValue(Separator, this.Codex) + Separator + Static.GetValue(Separator, this.CalendarNumber) + Separator;
+            for (int k = 0; k < this.ListaIscritti.Count; k++)
+            {
+                // The doubled Separator after ComitatoExtID writes an empty field in that
+                // position, so the fields after it keep their places in the line.
+                list.Add((str3 + this.ListaIscritti[k].Tessera.ToString() + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Nome) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Cognome) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].DataNascita) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Sesso) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Nazione) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].FisCode) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubID) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubName) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubShortName) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubAcronym) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Regione) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Provincia) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Comitato) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ComitatoExtID) + Separator + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Note) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].PuntiDALNERIA) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].GruppoMerito) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ComitatoProvinciale)));
+            }
+            return list;
+        }
+    }
+}

@@ -1,0 +1,134 @@
+namespace SDKComDALNERIA
+{
+    using System;
+    using System.Runtime.InteropServices;
+    /// <summary>
+    /// The GUID, ProgId and DispIds fix this athlete class's COM contract, so changing them breaks
+    /// registered clients.
+    /// </summary>
+    [ComVisible(true), Guid("7884998B-0504-4CBE-9FF9-6BBAA9776193"), ClassInterface(ClassInterfaceType.None), ProgId("SDKComDALNERIA.IscrittoSciPlus")]
+    public class IscrittoSciPlus : IIscritto
+    {
+        /// <summary>
+        /// Both backing fields start as empty strings, so FisCode returns "" until one of them is
+        /// set.
+        /// </summary>
+        private string _fisCode = "";
+    
+        private string _codiceFIS = "";
+
+
+        [DispId(0x43)]
+        public string CategoriaSq { get; set; }
+
+        [DispId(0x44)]
+        public string GruppoCategoria { get; set; }
+
+        [DispId(0x45)]
+        public string Tessera { get; set; }
+
+        [DispId(70)]
+        public string Nome { get; set; }
+
+        [DispId(0x47)]
+        public string Cognome { get; set; }
+
+        [DispId(0x48)]
+        public string DataNascita { get; set; }
+
+        [DispId(0x49)]
+        public string Sesso { get; set; }
+
+        [DispId(0x4a)]
+        public string Nazione { get; set; }
+
+        [DispId(0x4b)]
+        public string ClubID { get; set; }
+
+        [DispId(0x4c)]
+        public string ClubName { get; set; }
+
+        [DispId(0x4d)]
+        public string ClubShortName { get; set; }
+
+        [DispId(0x4e)]
+        public string ClubAcronym { get; set; }
+
+        [DispId(0x4f)]
+        public string Regione { get; set; }
+
+        [DispId(80)]
+        public string Provincia { get; set; }
+
+        [DispId(0x51)]
+        public string Comitato { get; set; }
+
+        [DispId(0x52)]
+        public string ComitatoExtID { get; set; }
+
+        [DispId(0x53)]
+        public string ComitatoProvinciale { get; set; }
+
+        [DispId(0x54)]
+        public string Note { get; set; }
+
+        [DispId(0x55)]
+        public string GruppoMerito { get; set; }
+
+        /// <summary>
+        /// Reading returns codice_FIS when it is non-empty, otherwise the value that was set
+        /// through this property, otherwise "". Writing only sets the fallback, so a value read
+        /// back can differ from the one just written.
+        /// </summary>
+        [DispId(0x56)]
+        public string FisCode
+        {
+            get
+            {
+                if ((_codiceFIS != null) && (_codiceFIS != ""))
+                {
+                    return _codiceFIS;
+                }
+                if ((_fisCode != null) && (_fisCode != ""))
+                {
+                    return _fisCode;
+                }
+                return "";
+            }
+            set
+            {
+                this._fisCode = value;
+            }
+        }
+
+        [DispId(0x57)]
+        public string PuntiFIS { get; set; }
+
+        [DispId(0x58)]
+        public string PuntiDALNERIA { get; set; }
+
+        [DispId(0xe8)]
+        public int riserva { get; set; }
+
+        [DispId(0xe9)]
+        public int straniero { get; set; }
+
+        /// <summary>
+        /// This property has no DispId. When it holds a non-empty value, it takes precedence over
+        /// FisCode.
+        /// </summary>
+        public string codice_FIS
+        {
+            get
+            {
+                return _codiceFIS;
+            }
+            set
+            {
+                _codiceFIS = value;
+            }
+        }
+
+        
+    }
+}
