@@ -84,191 +84,14 @@ namespace SDKComDALNERIA
 		public string DescDisciplina { get; set; }
 	}
 
-	public class EsitoVersione
-	{
-		public string[] response { get; set; }
-		public int status { get; set; }
-		public bool latest { get; set; }
-
-	}
-
-	public class RispostaEsitoVersione
-	{
-		public EsitoVersione response { get; set; }
-		public int status { get; set; }
-
-	}
-
 	public struct PubKeyEsitoVerificaRegistrazioneUtente
 	{
 		public string ins { get; set; }
 	}
 
-	public class EsitoVerificaRegistrazioneUtente
-	{
-		public PubKeyEsitoVerificaRegistrazioneUtente pubKey { get; set; }
-		public string token { get; set; }
-		public int status { get; set; }
-		public bool latest { get; set; }
-
-	}
-
-	public class RispostaEsitoVerificaRegistrazioneUtente
-	{
-		public EsitoVerificaRegistrazioneUtente response { get; set; }
-		public int status { get; set; }
-
-	}
-
 	#endregion
 
 	#region Interfaces
-
-	[ComVisible(true)]
-	[Guid("ABD64F95-9DFC-43E2-B59F-2BFCC6810231")]
-	public interface ISDK
-	{
-		string RootURL { get; set; }
-
-		int APIRequestTimeoutInSeconds { get; set; }
-
-		string VersioneDLL { get; }
-
-		int VersioneDLL_Major { get; }
-
-		int VersioneDLL_MajorRevision { get; }
-
-		int VersioneDLL_Minor { get; }
-
-		int VersioneDLL_MinorRevision { get; }
-
-		bool CheckVersioneDLL(int Major, int MajorRevision, int Minor, int MinorRevision);
-
-		bool CheckVersioneDLL(string Version);
-
-		string ExceptionCheckConnection { get; }
-
-		string ExceptionCheckConnectionDateTime { get; }
-
-		bool CheckConnection(string Host);
-
-		string ExceptionCheckVersioneSciPlus { get; }
-
-		string ExceptionCheckVersioneSciPlusDateTime { get; }
-
-
-		EsitoVersione EsitoVersioneSciPlus { get; }
-
-
-		bool CheckVersioneSciPlus(string VersioneSciPlus);
-
-		string ExceptionVerificaRegistrazioneUtente { get; }
-
-		string ExceptionVerificaRegistrazioneUtenteDateTime { get; }
-
-		EsitoVerificaRegistrazioneUtente EsitoVerificaRegistrazioneUtente { get; }
-
-		bool VerificaRegistrazioneUtente(string VerificaUsername, string VerificaPassword);
-
-		string Username { get; set; }
-
-		string Password { get; set; }
-
-		string JwtToken { get; set; }
-
-		string ExceptionLogin { get; }
-
-		string ExceptionLoginDateTime { get; }
-
-		bool Login(string Username, string Password);
-
-		bool Login();
-
-		void Logout();
-
-		SciPlus SciPlus { get; }
-
-		string ExceptionSciPlus { get; }
-
-		string ExceptionSciPlusDateTime { get; }
-
-		bool ExecSciPlus(int Stagione, int IDCompetizione);
-
-		string ExceptionCaricaMatrix { get; }
-
-		string ExceptionCaricaMatrixDateTime { get; }
-
-		string ResultCaricaMatrix { get; }
-
-		bool ExecCaricaMatrixDaFile(int IDCompetizione, string FullFileName);
-
-		bool ExecCaricaMatrix(int IDCompetizione, string matrix);
-
-		bool ExecCaricaMatrix(int IDCompetizione, byte[] matrix);
-
-		string ExceptionStagioni { get; }
-
-		string ExceptionStagioniDateTime { get; }
-
-		int StagioniCount { get; }
-
-		Stagione GetStagione(int Index);
-
-		bool GetStagioni();
-
-		string ExceptionDiscipline { get; }
-
-		string ExceptionDisciplineDateTime { get; }
-
-		int DisciplineCount { get; }
-
-		Disciplina GetDisciplina(int Index);
-
-		bool GetDiscipline();
-
-		string ExceptionCompetizioni { get; }
-
-		string ExceptionCompetizioniDateTime { get; }
-
-		int CompetizioniCount { get; }
-
-		Competizione GetCompetizione(int Index);
-
-		bool GetCompetizioni(int Stagione);
-
-		bool GetCompetizioni(int Stagione, int Disciplina);
-
-		bool GetCompetizioni(int Stagione, int Disciplina, string DataDa);
-
-		bool GetCompetizioni(int Stagione, int Disciplina, string DataDa, string DataA);
-
-		string ExceptionCategorie { get; }
-
-		string ExceptionCategorieDateTime { get; }
-
-		int CategorieCount { get; }
-
-		Categoria GetCategoria(int Index);
-
-		bool GetCategorie();
-
-		bool GetCategorie(int IDCompetizione);
-
-		string ExceptionCategorieStagione { get; }
-
-		string ExceptionCategorieStagioneDateTime { get; }
-
-		int CategorieStagioneCount { get; }
-
-		CategoriaStagione GetCategoriaStagione(int Index);
-
-		bool GetCategorieStagione();
-
-		bool GetCategorieStagione(int IDStagione);
-
-		bool GetCategorieStagione(int IDStagione, string SiglaSettore);
-	}
-
 
 	#endregion
 
@@ -424,6 +247,14 @@ namespace SDKComDALNERIA
 			get { return exceptionCheckConnectionDateTime; }
 		}
 
+		string indirizzoCheckInternet = "google.com";
+		[DispId(235)]
+		public string IndirizzoCheckInternet
+		{
+			get { return indirizzoCheckInternet; }
+			set { indirizzoCheckInternet = value; }
+		}
+
 		[DispId(175)]
 		public bool CheckConnection(string Host)
 		{
@@ -432,7 +263,7 @@ namespace SDKComDALNERIA
 			try
 			{
 				// Controllo connessione di base
-				string Address = "google.com";
+				string Address = indirizzoCheckInternet;
 				Ping networkCheckInternet = new Ping();
 				PingReply replyCheckInternet = networkCheckInternet.Send(Address, 3000);
 				if (replyCheckInternet.Status == IPStatus.Success)

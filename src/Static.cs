@@ -26,7 +26,7 @@ namespace SDKComDALNERIA
             return Value.Replace(Separator, " ");
         }
 
-        private static int nextDispID = 235;
+        private static int nextDispID = 236;
     }
 
     /// <summary>
