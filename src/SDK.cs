@@ -215,11 +215,11 @@ namespace SDKComDALNERIA
 			{
 				string[] split = Version.Split('.');
 				int Major = Convert.ToInt32(split[0]);
-				int MajorRevision = Convert.ToInt32(split[1]);
-				int Minor = Convert.ToInt32(split[2]);
-				int MinorRevision = Convert.ToInt32(split[3]);
+				int Minor = Convert.ToInt32(split[1]);
+				int Build = Convert.ToInt32(split[2]);
+				int Revision = Convert.ToInt32(split[3]);
 
-				return CheckVersioneDLL(Major, MajorRevision, Minor, MinorRevision);
+				return new Version(Major, Minor, Build, Revision) <= Assembly.GetExecutingAssembly().GetName().Version;
 			}
 			catch
 			{
@@ -302,7 +302,6 @@ namespace SDKComDALNERIA
 			}
 			catch (Exception ex)
 			{
-				jwtToken = "";
 				exceptionCheckConnection = ex.Message;
 				exceptionCheckConnectionDateTime = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss:fff");
 			}
@@ -441,6 +440,7 @@ namespace SDKComDALNERIA
 					HttpWebResponse httpResponse = (HttpWebResponse)request.GetResponse();
 					StreamReader streamReader = new StreamReader(httpResponse.GetResponseStream());
 					string getResponse = streamReader.ReadToEnd();
+					httpResponse.Close();
 
 					// Deserializzazione Json
 					esitoVerificaRegistrazioneUtente = JsonConvert.DeserializeObject<List<RispostaEsitoVerificaRegistrazioneUtente>>(getResponse)[0].response;
@@ -566,6 +566,7 @@ namespace SDKComDALNERIA
 					HttpWebResponse httpResponse = (HttpWebResponse)request.GetResponse();
 					StreamReader streamReader = new StreamReader(httpResponse.GetResponseStream());
 					string getResponse = streamReader.ReadToEnd();
+					httpResponse.Close();
 					JObject json = JObject.Parse(getResponse);
 
 					jwtToken = json["token"].ToString();
@@ -658,8 +659,27 @@ namespace SDKComDALNERIA
 					// Leggo le gare collegate e inserisco i dettagli nelle gare già presenti
 					wc.QueryString.Add("idCompetizione", IDCompetizione.ToString());
 					wc.QueryString.Add("limit", "100");
-					getResponse = wc.DownloadString(rootURL + gareURL + "/" + Stagione.ToString());
-					List<Gara> gare = JsonConvert.DeserializeObject<List<Gara>>(getResponse);
+					wc.QueryString.Add("page", "1");
+
+					List<Gara> gare = new List<Gara>();
+					int pagina = 1;
+					bool estraiAncora = true;
+					while (estraiAncora)
+					{
+
+						wc.QueryString["page"] = pagina.ToString();
+						getResponse = wc.DownloadString(rootURL + gareURL + "/" + Stagione.ToString());
+						List<Gara> temp = JsonConvert.DeserializeObject<List<Gara>>(getResponse);
+
+						if (temp.Count < 100)
+						{
+							estraiAncora = false;
+						}
+
+						gare.AddRange(temp);
+
+						pagina++;
+					}
 
 					// Ordino le gare
 					gare.Sort();
@@ -858,6 +878,10 @@ namespace SDKComDALNERIA
 					}
 					finally
 					{
+						if (wresp != null)
+						{
+							wresp.Close();
+						}
 						wr = null;
 					}
 

@@ -103,11 +103,11 @@ namespace SportsApi
 			app.MapGet("/api/sciplus/{idCompetizione:int}", (int idCompetizione) =>
 				Lista("sciplus").Where(s => Intero(s, "MID") == idCompetizione));
 
-			app.MapGet("/api/gare/{idStagione:int}", (int idStagione, int? idCompetizione, int? limit) =>
+			app.MapGet("/api/gare/{idStagione:int}", (int idStagione, int? idCompetizione, int? limit, int? page) =>
 			{
 				IEnumerable<JsonElement> gare = Lista("gare").Where(g => Intero(g, "idStagione") == idStagione
 					&& (idCompetizione == null || Intero(g, "idCompetizione") == idCompetizione));
-				return limit is int righe ? gare.Take(righe) : gare;
+				return limit is int righe ? gare.Skip(((page ?? 1) - 1) * righe).Take(righe) : gare;
 			});
 
 			app.MapPost("/api/carica_matrix/{idCompetizione:int}", async (int idCompetizione, HttpRequest request) =>

@@ -48,23 +48,28 @@ namespace SDKComDALNERIA.Tests
 			Assert.True(sdk.CheckVersioneDLL(sdk.VersioneDLL_Major, sdk.VersioneDLL_MajorRevision, sdk.VersioneDLL_Minor, sdk.VersioneDLL_MinorRevision));
 			Assert.True(sdk.CheckVersioneDLL((sdk.VersioneDLL_Major - 1) + ".9.9.9"));
 			Assert.False(sdk.CheckVersioneDLL((sdk.VersioneDLL_Major + 1) + ".0.0.0"));
-			Assert.False(sdk.CheckVersioneDLL(sdk.VersioneDLL_Major + "." + sdk.VersioneDLL_MajorRevision + "." + (sdk.VersioneDLL_Minor + 1) + ".0"));
+			Version v = new Version(sdk.VersioneDLL);
+			Assert.False(sdk.CheckVersioneDLL(v.Major + "." + v.Minor + "." + (v.Build + 1) + ".0"));
 			Assert.False(sdk.CheckVersioneDLL("1.0"));
 		}
 
 		[Fact]
 		public void CheckConnection_SondaEHostLocali_HostIrrisolvibile()
 		{
-			SDK sdk = new SDK { IndirizzoCheckInternet = "127.0.0.1" };
+			SDK sdk = new SDK { RootURL = server.Url, IndirizzoCheckInternet = "127.0.0.1" };
 
 			Assert.True(sdk.CheckConnection("localhost"));
 			Assert.Equal("", sdk.ExceptionCheckConnection);
 			Assert.Equal("", sdk.ExceptionCheckConnectionDateTime);
 
 			// Oltre 255 caratteri: il nome non si risolve, e nessun DNS viene interrogato
+			Assert.True(sdk.Login(ServerStandIn.Utente, ServerStandIn.Password));
+			string token = sdk.JwtToken;
 			Assert.False(sdk.CheckConnection(new string('x', 300) + ".invalid"));
 			Assert.NotEqual("", sdk.ExceptionCheckConnection);
 			Assert.NotEqual("", sdk.ExceptionCheckConnectionDateTime);
+			// Il login resta valido
+			Assert.Equal(token, sdk.JwtToken);
 		}
 
 		[Fact]
@@ -239,6 +244,27 @@ namespace SDKComDALNERIA.Tests
 			Assert.Equal(9101, sdk.SciPlus.GetCompetizione(2025, 104, 0).IDGara);
 			sdk.SciPlus.ClearAllCompetizioni();
 			Assert.Equal(0, sdk.SciPlus.CompetizioniCount(2025, 104));
+		}
+
+		[Fact]
+		public void ExecSciPlus_OltreCentoGareLeggeTutteLePagine()
+		{
+			StringBuilder sciplus = new StringBuilder();
+			StringBuilder gare = new StringBuilder();
+			for (int i = 1; i <= 150; i++)
+			{
+				string data = new DateTime(2025, 1, 1).AddDays(i).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+				sciplus.Append((i > 1 ? "," : "") + "{\"MID\": 1, \"ScheduleID\": " + i + ", \"DataGara\": \"" + data + "\"}");
+				gare.Append((i > 1 ? "," : "") + "{\"eventoID\": " + i + ", \"idStagione\": 2025, \"idCompetizione\": 1, \"idGara\": " + (1000 + i) + ", \"progressivo\": " + i + ", \"dataGara\": \"" + data + "\"}");
+			}
+			string json = "{\"utentiApi\": [{\"username\": \"" + ServerStandIn.Utente + "\", \"password\": \"" + ServerStandIn.Password + "\"}], \"sciplus\": [" + sciplus + "], \"gare\": [" + gare + "]}";
+			using (ServerStandIn grande = ServerStandIn.ConDati(json))
+			{
+				SDK sdk = grande.NuovoSdk();
+
+				Assert.True(sdk.ExecSciPlus(2025, 1));
+				Assert.Equal(Enumerable.Range(1001, 150), Enumerable.Range(0, 150).Select(i => sdk.SciPlus.GetCompetizione(2025, 1, i).IDGara));
+			}
 		}
 
 		[Fact]
