@@ -82,7 +82,7 @@ namespace SportsApi
 					&& (idDisciplina == null || Intero(c, "idDisciplina") == idDisciplina)
 					&& (dataDa == null || Data(Testo(c, "dataInizio")) >= Data(dataDa))
 					&& (dataA == null || Data(Testo(c, "dataInizio")) <= Data(dataA)));
-				return limit is int righe ? competizioni.Skip(((page ?? 1) - 1) * righe).Take(righe) : competizioni;
+				return Pagina(competizioni, limit, page);
 			});
 
 			app.MapGet("/api/categorie", (int? idCompetizione) =>
@@ -107,7 +107,7 @@ namespace SportsApi
 			{
 				IEnumerable<JsonElement> gare = Lista("gare").Where(g => Intero(g, "idStagione") == idStagione
 					&& (idCompetizione == null || Intero(g, "idCompetizione") == idCompetizione));
-				return limit is int righe ? gare.Skip(((page ?? 1) - 1) * righe).Take(righe) : gare;
+				return Pagina(gare, limit, page);
 			});
 
 			app.MapPost("/api/carica_matrix/{idCompetizione:int}", async (int idCompetizione, HttpRequest request) =>
@@ -139,6 +139,10 @@ namespace SportsApi
 		}
 
 		static string? Testo(JsonElement elemento, string campo) => elemento.GetProperty(campo).GetString();
+
+		// Con limit, la pagina page (da 1) di limit elementi; senza, l'elenco intero
+		static IEnumerable<JsonElement> Pagina(IEnumerable<JsonElement> elenco, int? limit, int? page) =>
+			limit is int righe ? elenco.Skip(((page ?? 1) - 1) * righe).Take(righe) : elenco;
 
 		static int Intero(JsonElement elemento, string campo) => elemento.GetProperty(campo).GetInt32();
 

@@ -158,13 +158,13 @@ namespace SDKComDALNERIA.Tests
 		[Fact]
 		public void GetCompetizioni_OltreCentoLeggeTutteLePagine()
 		{
-			StringBuilder json = new StringBuilder("{\"utentiApi\": [{\"username\": \"" + ServerStandIn.Utente + "\", \"password\": \"" + ServerStandIn.Password + "\"}], \"competizioni\": [");
+			StringBuilder json = new StringBuilder("\"competizioni\": [");
 			for (int i = 1; i <= 250; i++)
 			{
 				DateTime data = new DateTime(2025, 12, 31).AddDays(-i);
 				json.Append((i > 1 ? "," : "") + "{\"idStagione\": 2025, \"idCompetizione\": " + i + ", \"dataInizio\": \"" + data.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "\"}");
 			}
-			using (ServerStandIn grande = ServerStandIn.ConDati(json.Append("]}").ToString()))
+			using (ServerStandIn grande = ServerStandIn.ConDati(json.Append("]").ToString()))
 			{
 				SDK sdk = grande.NuovoSdk();
 
@@ -257,8 +257,7 @@ namespace SDKComDALNERIA.Tests
 				sciplus.Append((i > 1 ? "," : "") + "{\"MID\": 1, \"ScheduleID\": " + i + ", \"DataGara\": \"" + data + "\"}");
 				gare.Append((i > 1 ? "," : "") + "{\"eventoID\": " + i + ", \"idStagione\": 2025, \"idCompetizione\": 1, \"idGara\": " + (1000 + i) + ", \"progressivo\": " + i + ", \"dataGara\": \"" + data + "\"}");
 			}
-			string json = "{\"utentiApi\": [{\"username\": \"" + ServerStandIn.Utente + "\", \"password\": \"" + ServerStandIn.Password + "\"}], \"sciplus\": [" + sciplus + "], \"gare\": [" + gare + "]}";
-			using (ServerStandIn grande = ServerStandIn.ConDati(json))
+			using (ServerStandIn grande = ServerStandIn.ConDati("\"sciplus\": [" + sciplus + "], \"gare\": [" + gare + "]"))
 			{
 				SDK sdk = grande.NuovoSdk();
 

@@ -25,12 +25,12 @@ namespace SDKComDALNERIA.Tests
 		}
 
 		/// <summary>
-		/// Un secondo server con un archivio scritto dal test.
+		/// Un secondo server con un archivio scritto dal test: l'utente API più gli elenchi dati, come "\"gare\": [...]".
 		/// </summary>
-		internal static ServerStandIn ConDati(string json)
+		internal static ServerStandIn ConDati(string elenchi)
 		{
 			string file = Path.GetTempFileName();
-			File.WriteAllText(file, json);
+			File.WriteAllText(file, "{\"utentiApi\": [{\"username\": \"" + Utente + "\", \"password\": \"" + Password + "\"}], " + elenchi + "}");
 			ServerStandIn server = new ServerStandIn(file);
 			File.Delete(file);
 			return server;
