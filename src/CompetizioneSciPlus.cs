@@ -24,28 +24,28 @@ namespace SDKComDALNERIA
             {
                 // DataGara must be exactly dd/MM/yyyy. A null or differently formatted date on
                 // either side throws instead of sorting.
-                DateTime date = DateTime.ParseExact(this.DataGara, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-                DateTime time2 = DateTime.ParseExact(competizione.DataGara, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-                int num = date.CompareTo(time2);
-                if (num == 0)
+                DateTime dataGara = DateTime.ParseExact(this.DataGara, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                DateTime dataGaraAltra = DateTime.ParseExact(competizione.DataGara, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                int risultato = dataGara.CompareTo(dataGaraAltra);
+                if (risultato == 0)
                 {
                     // A null Codex is compared as an empty string, so it sorts before any
                     // non-empty code on the same date.
-                    string str = "";
-                    string str2 = "";
+                    string codex = "";
+                    string codexAltra = "";
                     if (this.Codex != null)
                     {
-                        str = this.Codex;
+                        codex = this.Codex;
                     }
                     if (competizione.Codex != null)
                     {
-                        str2 = competizione.Codex;
+                        codexAltra = competizione.Codex;
                     }
                     // String.CompareTo compares by the current culture, so the order among codes
                     // can vary with the thread culture.
-                    num = str.CompareTo(str2);
+                    risultato = codex.CompareTo(codexAltra);
                 }
-                return num;
+                return risultato;
             }
             throw new ArgumentException("Object is not a Competizione");
         }
@@ -267,50 +267,50 @@ namespace SDKComDALNERIA
         [DispId(0x70)]
         public string AsString(string Separator)
         {
-            string str = "";
+            string categorieSq = "";
             // Team categories are joined with "|" and individual categories with " / ". These are
             // inner separators that sit inside one field, for example "A|B" and "Giovani /
             // Senior".
             for (int i = 0; i < this.ListaCategorieSq.Count; i++)
             {
-                if (str != "")
+                if (categorieSq != "")
                 {
-                    str = str + "|";
+                    categorieSq = categorieSq + "|";
                 }
-                str = str + this.ListaCategorieSq[i].categoriaSq;
+                categorieSq = categorieSq + this.ListaCategorieSq[i].categoriaSq;
             }
-            string str2 = "";
+            string categorie = "";
             for (int j = 0; j < this.ListaCategorie.Count; j++)
             {
-                if (str2 != "")
+                if (categorie != "")
                 {
-                    str2 = str2 + " / ";
+                    categorie = categorie + " / ";
                 }
-                str2 = str2 + this.ListaCategorie[j].categoria;
+                categorie = categorie + this.ListaCategorie[j].categoria;
             }
             // The date field gets " 00:00" appended, for example "05/01/2024 00:00". Integer
             // fields skip Static.GetValue and are written with ToString.
-            string str3 = this.MID.ToString() + Separator + this.ScheduleID.ToString() + Separator + Static.GetValue(Separator, this.Stagione) + Separator + Static.GetValue(Separator, this.Livello) + Separator + Static.GetValue(Separator, this.Settore) + Separator + Static.GetValue(Separator, this.Impianto) + Separator + Static.GetValue(Separator, this.ImpiantoNome) + Separator + Static.GetValue(Separator, this.Nazione) + Separator + Static.GetValue(Separator, this.Provincia) + Separator + Static.GetValue(Separator, this.Comune) + Separator + Static.GetValue(Separator, this.Località) + Separator + Static.GetValue(Separator, this.Formato) + Separator + Static.GetValue(Separator, this.FormatoDesc) + Separator + Static.GetValue(Separator, this.NomeCompetizione) + Separator + this.Numero.ToString() + Separator + Static.GetValue(Separator, this.DataGara) + " 00:00" + Separator + Static.GetValue(Separator, this.Codex) + Separator + Static.GetValue(Separator, this.CalendarNumber) + Separator + this.GSG.ToString() + Separator + Static.GetValue(Separator, this.Evento) + Separator + Static.GetValue(Separator, this.InformazioniGara) + Separator + Static.GetValue(Separator, this.TipoTurno) + Separator + str + Separator + str2 + Separator + Static.GetValue(Separator, this.TipoIscrizione) + Separator + Static.GetValue(Separator, this.Note) + Separator + Static.GetValue(Separator, this.Cod_Org_1) + Separator + Static.GetValue(Separator, this.Den_Org_1) + Separator + Static.GetValue(Separator, this.Cr_Org_1);
+            string riga = this.MID.ToString() + Separator + this.ScheduleID.ToString() + Separator + Static.GetValue(Separator, this.Stagione) + Separator + Static.GetValue(Separator, this.Livello) + Separator + Static.GetValue(Separator, this.Settore) + Separator + Static.GetValue(Separator, this.Impianto) + Separator + Static.GetValue(Separator, this.ImpiantoNome) + Separator + Static.GetValue(Separator, this.Nazione) + Separator + Static.GetValue(Separator, this.Provincia) + Separator + Static.GetValue(Separator, this.Comune) + Separator + Static.GetValue(Separator, this.Località) + Separator + Static.GetValue(Separator, this.Formato) + Separator + Static.GetValue(Separator, this.FormatoDesc) + Separator + Static.GetValue(Separator, this.NomeCompetizione) + Separator + this.Numero.ToString() + Separator + Static.GetValue(Separator, this.DataGara) + " 00:00" + Separator + Static.GetValue(Separator, this.Codex) + Separator + Static.GetValue(Separator, this.CalendarNumber) + Separator + this.GSG.ToString() + Separator + Static.GetValue(Separator, this.Evento) + Separator + Static.GetValue(Separator, this.InformazioniGara) + Separator + Static.GetValue(Separator, this.TipoTurno) + Separator + categorieSq + Separator + categorie + Separator + Static.GetValue(Separator, this.TipoIscrizione) + Separator + Static.GetValue(Separator, this.Note) + Separator + Static.GetValue(Separator, this.Cod_Org_1) + Separator + Static.GetValue(Separator, this.Den_Org_1) + Separator + Static.GetValue(Separator, this.Cr_Org_1);
             // Organisers 2 to 5 are added only when their Cod_Org is non-null, so the number of
             // fields varies. Each present organiser adds three fields, which shifts the position
             // of the trailing IDGara, Progressivo and IDStagione.
             if (this.Cod_Org_2 != null)
             {
-                str3 = str3 + Separator + Static.GetValue(Separator, this.Cod_Org_2) + Separator + Static.GetValue(Separator, this.Den_Org_2) + Separator + Static.GetValue(Separator, this.Cr_Org_2);
+                riga = riga + Separator + Static.GetValue(Separator, this.Cod_Org_2) + Separator + Static.GetValue(Separator, this.Den_Org_2) + Separator + Static.GetValue(Separator, this.Cr_Org_2);
             }
             if (this.Cod_Org_3 != null)
             {
-                str3 = str3 + Separator + Static.GetValue(Separator, this.Cod_Org_3) + Separator + Static.GetValue(Separator, this.Den_Org_3) + Separator + Static.GetValue(Separator, this.Cr_Org_3);
+                riga = riga + Separator + Static.GetValue(Separator, this.Cod_Org_3) + Separator + Static.GetValue(Separator, this.Den_Org_3) + Separator + Static.GetValue(Separator, this.Cr_Org_3);
             }
             if (this.Cod_Org_4 != null)
             {
-                str3 = str3 + Separator + Static.GetValue(Separator, this.Cod_Org_4) + Separator + Static.GetValue(Separator, this.Den_Org_4) + Separator + Static.GetValue(Separator, this.Cr_Org_4);
+                riga = riga + Separator + Static.GetValue(Separator, this.Cod_Org_4) + Separator + Static.GetValue(Separator, this.Den_Org_4) + Separator + Static.GetValue(Separator, this.Cr_Org_4);
             }
             if (this.Cod_Org_5 != null)
             {
-                str3 = str3 + Separator + Static.GetValue(Separator, this.Cod_Org_5) + Separator + Static.GetValue(Separator, this.Den_Org_5) + Separator + Static.GetValue(Separator, this.Cr_Org_5);
+                riga = riga + Separator + Static.GetValue(Separator, this.Cod_Org_5) + Separator + Static.GetValue(Separator, this.Den_Org_5) + Separator + Static.GetValue(Separator, this.Cr_Org_5);
             }
-            return ((((str3 + Separator + this.IDGara.ToString()) + Separator + this.Progressivo.ToString()) + Separator + this.IDStagione.ToString()));
+            return riga + Separator + this.IDGara.ToString() + Separator + this.Progressivo.ToString() + Separator + this.IDStagione.ToString();
         }
 
         /// <summary>
@@ -319,35 +319,35 @@ namespace SDKComDALNERIA
         /// </summary>
         public List<string> IscrittiAsString(string Separator)
         {
-            string str = "";
+            string categorieSq = "";
             for (int i = 0; i < this.ListaCategorieSq.Count; i++)
             {
-                if (str != "")
+                if (categorieSq != "")
                 {
-                    str = str + "|";
+                    categorieSq = categorieSq + "|";
                 }
-                str = str + this.ListaCategorieSq[i].categoriaSq;
+                categorieSq = categorieSq + this.ListaCategorieSq[i].categoriaSq;
             }
-            string str2 = "";
+            string categorie = "";
             for (int j = 0; j < this.ListaCategorie.Count; j++)
             {
-                if (str2 != "")
+                if (categorie != "")
                 {
-                    str2 = str2 + " / ";
+                    categorie = categorie + " / ";
                 }
-                str2 = str2 + this.ListaCategorie[j].categoria;
+                categorie = categorie + this.ListaCategorie[j].categoria;
             }
-            List<string> list = new List<string>();
+            List<string> righe = new List<string>();
             // The prefix ends with a Separator, so the athlete fields that follow start right
             // after it.
-            string str3 = this.MID.ToString() + Separator + this.ScheduleID.ToString() + Separator + Static.GetValue(Separator, this.Stagione) + Separator + Static.GetValue(Separator, this.DataGara) + " 00:00" + Separator + Static.GetValue(Separator, this.Settore) + Separator + Static.GetValue(Separator, this.Formato) + Separator + str + Separator + str2 + Separator + Static.GetValue(Separator, this.Evento) + Separator + Static.GetValue(Separator, this.TipoIscrizione) + Separator + Static.GetValue(Separator, this.Codex) + Separator + Static.GetValue(Separator, this.CalendarNumber) + Separator;
+            string prefisso = this.MID.ToString() + Separator + this.ScheduleID.ToString() + Separator + Static.GetValue(Separator, this.Stagione) + Separator + Static.GetValue(Separator, this.DataGara) + " 00:00" + Separator + Static.GetValue(Separator, this.Settore) + Separator + Static.GetValue(Separator, this.Formato) + Separator + categorieSq + Separator + categorie + Separator + Static.GetValue(Separator, this.Evento) + Separator + Static.GetValue(Separator, this.TipoIscrizione) + Separator + Static.GetValue(Separator, this.Codex) + Separator + Static.GetValue(Separator, this.CalendarNumber) + Separator;
             for (int k = 0; k < this.ListaIscritti.Count; k++)
             {
                 // The doubled Separator after ComitatoExtID writes an empty field in that
                 // position, so the fields after it keep their places in the line.
-                list.Add((str3 + this.ListaIscritti[k].Tessera.ToString() + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Nome) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Cognome) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].DataNascita) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Sesso) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Nazione) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].FisCode) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubID) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubName) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubShortName) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubAcronym) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Regione) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Provincia) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Comitato) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ComitatoExtID) + Separator + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Note) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].PuntiDALNERIA) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].GruppoMerito) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ComitatoProvinciale)));
+                righe.Add(prefisso + this.ListaIscritti[k].Tessera.ToString() + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Nome) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Cognome) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].DataNascita) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Sesso) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Nazione) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].FisCode) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubID) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubName) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubShortName) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ClubAcronym) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Regione) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Provincia) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Comitato) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ComitatoExtID) + Separator + Separator + Static.GetValue(Separator, this.ListaIscritti[k].Note) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].PuntiDALNERIA) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].GruppoMerito) + Separator + Static.GetValue(Separator, this.ListaIscritti[k].ComitatoProvinciale));
             }
-            return list;
+            return righe;
         }
     }
 }
