@@ -9,7 +9,7 @@ namespace SDKComDALNERIA
     [ComVisible(true), Guid("7884998B-0504-4CBE-9FF9-6BBAA9776192"), ClassInterface(ClassInterfaceType.None), ProgId("SDKComDALNERIA.CategoriaSciPlus")]
     public class CategoriaSciPlus : ICategoriaSciPlus
     {
-        [DispId(0x42)]
+        [DispId(66)]
         public string categoria { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace SDKComDALNERIA
     [ComVisible(true), Guid("7884998B-0504-4CBE-9FF9-6BBAA9776191"), ClassInterface(ClassInterfaceType.None), ProgId("SDKComDALNERIA.CategoriaSqSciPlus")]
     public class CategoriaSqSciPlus : ICategoriaSqSciPlus
     {
-        [DispId(0x41)]
+        [DispId(65)]
         public string categoriaSq { get; set; }
     }
 }

@@ -50,152 +50,152 @@ namespace SDKComDALNERIA
             throw new ArgumentException("Object is not a Competizione");
         }
 
-        [DispId(0x11)]
+        [DispId(17)]
         public int MID { get; set; }
 
-        [DispId(0x12)]
+        [DispId(18)]
         public int ScheduleID { get; set; }
 
-        [DispId(0x13)]
+        [DispId(19)]
         public string Stagione { get; set; }
 
         [DispId(20)]
         public string Livello { get; set; }
 
-        [DispId(0x15)]
+        [DispId(21)]
         public string Settore { get; set; }
 
-        [DispId(0x16)]
+        [DispId(22)]
         public string Impianto { get; set; }
 
-        [DispId(0x17)]
+        [DispId(23)]
         public string ImpiantoNome { get; set; }
 
-        [DispId(0x18)]
+        [DispId(24)]
         public string Nazione { get; set; }
 
-        [DispId(0x19)]
+        [DispId(25)]
         public string Provincia { get; set; }
 
-        [DispId(0x1a)]
+        [DispId(26)]
         public string Comune { get; set; }
 
-        [DispId(0x1b)]
+        [DispId(27)]
         public string Località { get; set; }
 
-        [DispId(0x1c)]
+        [DispId(28)]
         public string Formato { get; set; }
 
-        [DispId(0x1d)]
+        [DispId(29)]
         public string FormatoDesc { get; set; }
 
         [DispId(30)]
         public string NomeCompetizione { get; set; }
 
-        [DispId(0x1f)]
+        [DispId(31)]
         public int Numero { get; set; }
 
-        [DispId(0x20)]
+        [DispId(32)]
         public string DataGara { get; set; }
 
-        [DispId(0x21)]
+        [DispId(33)]
         public string Codex { get; set; }
 
-        [DispId(0x22)]
+        [DispId(34)]
         public string CalendarNumber { get; set; }
 
-        [DispId(0x23)]
+        [DispId(35)]
         public int GSG { get; set; }
 
-        [DispId(0x24)]
+        [DispId(36)]
         public string Evento { get; set; }
 
-        [DispId(0x25)]
+        [DispId(37)]
         public string InformazioniGara { get; set; }
 
-        [DispId(0x26)]
+        [DispId(38)]
         public string TipoTurno { get; set; }
 
-        [DispId(0x27)]
+        [DispId(39)]
         public string TipoIscrizione { get; set; }
 
         [DispId(40)]
         public string Note { get; set; }
 
-        [DispId(0x29)]
+        [DispId(41)]
         public string Cod_Org_1 { get; set; }
 
-        [DispId(0x2a)]
+        [DispId(42)]
         public string Den_Org_1 { get; set; }
 
-        [DispId(0x2b)]
+        [DispId(43)]
         public string Cr_Org_1 { get; set; }
 
-        [DispId(0x2c)]
+        [DispId(44)]
         public string Cod_Org_2 { get; set; }
 
-        [DispId(0x2d)]
+        [DispId(45)]
         public string Den_Org_2 { get; set; }
 
-        [DispId(0x2e)]
+        [DispId(46)]
         public string Cr_Org_2 { get; set; }
 
-        [DispId(0x2f)]
+        [DispId(47)]
         public string Cod_Org_3 { get; set; }
 
-        [DispId(0x30)]
+        [DispId(48)]
         public string Den_Org_3 { get; set; }
 
-        [DispId(0x31)]
+        [DispId(49)]
         public string Cr_Org_3 { get; set; }
 
         [DispId(50)]
         public string Cod_Org_4 { get; set; }
 
-        [DispId(0x33)]
+        [DispId(51)]
         public string Den_Org_4 { get; set; }
 
-        [DispId(0x34)]
+        [DispId(52)]
         public string Cr_Org_4 { get; set; }
 
-        [DispId(0x35)]
+        [DispId(53)]
         public string Cod_Org_5 { get; set; }
 
-        [DispId(0x36)]
+        [DispId(54)]
         public string Den_Org_5 { get; set; }
 
-        [DispId(0x37)]
+        [DispId(55)]
         public string Cr_Org_5 { get; set; }
 
-        [DispId(0x38)]
+        [DispId(56)]
         public int IDStagione { get; set; }
 
-        [DispId(0x39)]
+        [DispId(57)]
         public int IDGara { get; set; }
 
-        [DispId(0x3a)]
+        [DispId(58)]
         public int Progressivo { get; set; }
 
-        [DispId(0xa7)]
+        [DispId(167)]
         public int validoPuntiDalneria { get; set; }
 
-        [DispId(0xa8)]
+        [DispId(168)]
         public int validoPerGraduatoria { get; set; }
 
-        [DispId(0xa9)]
+        [DispId(169)]
         public int validoPerOrganizzatore { get; set; }
 
         [DispId(170)]
         public int assegnaTitoli { get; set; }
 
-        [DispId(0xab)]
+        [DispId(171)]
         public int NumeroLista { get; set; }
 
         /// <summary>
         /// The three Count properties and the Get methods read the lists directly, so they throw if
         /// a list was never assigned.
         /// </summary>
-        [DispId(0x3b)]
+        [DispId(59)]
         public int CategorieSqCount
         {
             get
@@ -213,7 +213,7 @@ namespace SDKComDALNERIA
             }
         }
 
-        [DispId(0x3d)]
+        [DispId(61)]
         public int IscrittiCount
         {
             get
@@ -228,7 +228,7 @@ namespace SDKComDALNERIA
 
         public List<IscrittoSciPlus> ListaIscritti { get; set; }
 
-        [DispId(0x3e)]
+        [DispId(62)]
         public CategoriaSciPlus GetCategoria(int Index)
         {
             // An index outside 0..Count-1 returns null rather than throwing, so COM callers must
@@ -240,7 +240,7 @@ namespace SDKComDALNERIA
             return null;
         }
 
-        [DispId(0x3f)]
+        [DispId(63)]
         public CategoriaSqSciPlus GetCategoriaSq(int Index)
         {
             if ((Index > -1) && (Index < this.ListaCategorieSq.Count))
@@ -250,7 +250,7 @@ namespace SDKComDALNERIA
             return null;
         }
 
-        [DispId(0x40)]
+        [DispId(64)]
         public IscrittoSciPlus GetIscritto(int Index)
         {
             if ((Index > -1) && (Index < this.ListaIscritti.Count))
@@ -264,7 +264,7 @@ namespace SDKComDALNERIA
         /// Builds one delimited line for the event. The field order is the output format, so
         /// readers of this text depend on it.
         /// </summary>
-        [DispId(0x70)]
+        [DispId(112)]
         public string AsString(string Separator)
         {
             string categorieSq = "";

@@ -18,61 +18,61 @@ namespace SDKComDALNERIA
         private string _codiceFIS = "";
 
 
-        [DispId(0x43)]
+        [DispId(67)]
         public string CategoriaSq { get; set; }
 
-        [DispId(0x44)]
+        [DispId(68)]
         public string GruppoCategoria { get; set; }
 
-        [DispId(0x45)]
+        [DispId(69)]
         public string Tessera { get; set; }
 
         [DispId(70)]
         public string Nome { get; set; }
 
-        [DispId(0x47)]
+        [DispId(71)]
         public string Cognome { get; set; }
 
-        [DispId(0x48)]
+        [DispId(72)]
         public string DataNascita { get; set; }
 
-        [DispId(0x49)]
+        [DispId(73)]
         public string Sesso { get; set; }
 
-        [DispId(0x4a)]
+        [DispId(74)]
         public string Nazione { get; set; }
 
-        [DispId(0x4b)]
+        [DispId(75)]
         public string ClubID { get; set; }
 
-        [DispId(0x4c)]
+        [DispId(76)]
         public string ClubName { get; set; }
 
-        [DispId(0x4d)]
+        [DispId(77)]
         public string ClubShortName { get; set; }
 
-        [DispId(0x4e)]
+        [DispId(78)]
         public string ClubAcronym { get; set; }
 
-        [DispId(0x4f)]
+        [DispId(79)]
         public string Regione { get; set; }
 
         [DispId(80)]
         public string Provincia { get; set; }
 
-        [DispId(0x51)]
+        [DispId(81)]
         public string Comitato { get; set; }
 
-        [DispId(0x52)]
+        [DispId(82)]
         public string ComitatoExtID { get; set; }
 
-        [DispId(0x53)]
+        [DispId(83)]
         public string ComitatoProvinciale { get; set; }
 
-        [DispId(0x54)]
+        [DispId(84)]
         public string Note { get; set; }
 
-        [DispId(0x55)]
+        [DispId(85)]
         public string GruppoMerito { get; set; }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace SDKComDALNERIA
         /// through this property, otherwise "". Writing only sets the fallback, so a value read
         /// back can differ from the one just written.
         /// </summary>
-        [DispId(0x56)]
+        [DispId(86)]
         public string FisCode
         {
             get
@@ -101,16 +101,16 @@ namespace SDKComDALNERIA
             }
         }
 
-        [DispId(0x57)]
+        [DispId(87)]
         public string PuntiFIS { get; set; }
 
-        [DispId(0x58)]
+        [DispId(88)]
         public string PuntiDALNERIA { get; set; }
 
-        [DispId(0xe8)]
+        [DispId(232)]
         public int riserva { get; set; }
 
-        [DispId(0xe9)]
+        [DispId(233)]
         public int straniero { get; set; }
 
         /// <summary>
