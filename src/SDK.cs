@@ -91,10 +91,6 @@ namespace SDKComDALNERIA
 
 	#endregion
 
-	#region Interfaces
-
-	#endregion
-
 	[ComVisible(true)]
 	[Guid("7884998B-0504-4CBE-9FF9-6BBAA9776188")]
 	[ClassInterface(ClassInterfaceType.None)]
@@ -263,9 +259,8 @@ namespace SDKComDALNERIA
 			try
 			{
 				// Controllo connessione di base
-				string Address = indirizzoCheckInternet;
 				Ping networkCheckInternet = new Ping();
-				PingReply replyCheckInternet = networkCheckInternet.Send(Address, 3000);
+				PingReply replyCheckInternet = networkCheckInternet.Send(indirizzoCheckInternet, 3000);
 				if (replyCheckInternet.Status == IPStatus.Success)
 				{
 					// Controllo host	

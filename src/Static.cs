@@ -1,7 +1,5 @@
-using SDKComDALNERIA;
 using System;
 using System.Runtime.InteropServices;
-using System.Reflection.Emit;
 
 namespace SDKComDALNERIA
 {
